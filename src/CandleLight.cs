@@ -2,6 +2,8 @@ using UnityEngine;
 
 public partial class CandleLight : MonoBehaviour {
 
+	float delay;
+
         // Use this for initialization
         void Start () {
 	

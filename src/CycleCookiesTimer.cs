@@ -2,6 +2,11 @@ using UnityEngine;
 
 public partial class CycleCookiesTimer : MonoBehaviour {
 
+	public Texture[] cookies;
+	public float interval;
+	float t;
+	int i;
+
         public CycleCookiesTimer( ) {
                 interval = 5.0f;
         }

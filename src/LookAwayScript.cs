@@ -15,6 +15,11 @@ using UnityEngine;
 
 public partial class LookAwayScript : MonoBehaviour {
 
+	public GameObject target;
+	public Transform body;
+	public float divertAngle, maxAngle, moveSpeed;
+	Vector3 initForward, rightMax, leftMax;
+
         public LookAwayScript() {
 	        divertAngle = 15.0f;
 	        maxAngle = 90.0f;

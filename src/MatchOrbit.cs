@@ -2,6 +2,9 @@ using UnityEngine;
 
 public partial class MatchOrbit : MonoBehaviour {
 
+	public Transform focus, dirTarget;
+	float radius;
+
 
         // Use this for initialization
         void Start () {

@@ -2,6 +2,8 @@ using UnityEngine;
 
 public partial class Rotate : MonoBehaviour {
 
+	public float speed;
+
         // Use this for initialization
         void Start () {
 		

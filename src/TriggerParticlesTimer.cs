@@ -2,6 +2,9 @@ using UnityEngine;
 
 public partial class TriggerParticlesTimer : MonoBehaviour {
 
+	public float delay, interval;
+	float t;
+
         // Use this for initialization
         void Start () {
 	        t = delay;
