@@ -63,9 +63,9 @@ public partial class LookAwayScript : MonoBehaviour {
 	
 	        if (aheadAngle < divertAngle) { // we are looking towards the target
 		
-		        bool toTargetRight = Vector3.Cross( toTarget, forward).y > 0.0f;
+		        bool toTargetLeft = Vector3.Cross( toTarget, forward).y > 0.0f;
 			
-		        if (toTargetRight) { // target is to the right
+		        if (toTargetLeft) { // target is to the left
 		
 			        if (Vector3.Angle( toTarget, rightMax) < divertAngle) {
 				        // look left
@@ -76,7 +76,7 @@ public partial class LookAwayScript : MonoBehaviour {
 				        direction = 1;
 			        }
 		        }
-		        else { // target is to the left
+		        else { // target is to the right
 		
 			        if (Vector3.Angle( toTarget, leftMax) < divertAngle) {
 				        // look right
